@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class MainScreen : MonoBehaviour
+{
+	internal static MainScreen instance;
+
+	void Awake()
+	{
+		instance = this;
+	}
+
+	internal void UpdateGUI()
+	{
+		print("Main Menu coins: " + Game.noOfCoinsLeft);
+	}
+}
