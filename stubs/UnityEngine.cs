@@ -10,7 +10,7 @@ namespace UnityEngine
 	{
 		public static void print(object message)
 		{
-			Console.WriteLine(message);
+			Debug.Log(message);
 		}
 
 		public void Invoke(string methodName, float time)
