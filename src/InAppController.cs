@@ -94,7 +94,7 @@ public class InAppController : MonoBehaviour
 	
 	internal void OnPurchaseFailed(string error)
 	{
-		Debug.Log(("purchase failed with error: " + error));
+		Debug.Log("purchase failed with error: " + error);
 		purchaseUnderProcess = false;
 	}
 	
